@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class BulletScript : MonoBehaviour
+{
+
+    public float speed;
+    public float thrust;
+    // Start is called before the first frame update
+    void Start()
+    {
+        Rigidbody2D rb = (Rigidbody2D)GetComponent("Rigidbody2D");
+        rb.velocity = new Vector3(0, 0, speed);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+    }
+}

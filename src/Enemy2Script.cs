@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Enemy2Script : EnemySuperclass
+{
+    public override void EnemyAttack()
+    {
+        anim.SetTrigger("Enemy2Attack");
+    }
+}

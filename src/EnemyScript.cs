@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class EnemyScript : EnemySuperclass
+{
+   public override void EnemyAttack()
+    {
+        anim.SetTrigger("Enemy1Attack");
+    }
+
+}

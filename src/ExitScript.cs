@@ -1,0 +1,9 @@
+using UnityEditor;
+using UnityEngine;
+public class ExitScript : MonoBehaviour
+{
+    public void Quit()
+    {   
+        EditorApplication.isPlaying = false;
+    }
+}

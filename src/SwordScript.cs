@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class SwordScript : MonoBehaviour
+{
+    private float damage;
+    public float dmg_scale;
+    // Start is called before the first frame update
+    void Start()
+    {
+        damage = transform.GetComponentInParent<PlayerControl>().damage * dmg_scale;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    void OnTriggerEnter2D(Collider2D collision)
+    {
+        if(collision.gameObject != null && collision.gameObject.tag == "Enemy")
+        {
+            collision.GetComponent<EnemySuperclass>().TakeDamage(damage);
+        }
+    }
+}
