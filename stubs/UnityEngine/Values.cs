@@ -1,6 +1,7 @@
 // A plain stand-in for the Unity engine, not the engine: its value types and math,
 // only the members that the game's scripts call.
 using System;
+using N = System.Numerics;
 
 namespace UnityEngine
 {
@@ -38,96 +39,51 @@ namespace UnityEngine
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
         public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
 
-        public static float Distance(Vector3 a, Vector3 b) => (a - b).length;
+        public static float Distance(Vector3 a, Vector3 b) => N.Vector3.Distance(a.n, b.n);
 
-        internal float length => MathF.Sqrt(x * x + y * y + z * z);
-
-        internal static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
+        internal N.Vector3 n => new N.Vector3(x, y, z);
 
         public override string ToString() => $"({x:0.00}, {y:0.00}, {z:0.00})";
     }
 
     public struct Quaternion
     {
-        public float x, y, z, w;
+        internal N.Quaternion q;
 
-        public Quaternion(float x, float y, float z, float w)
+        Quaternion(N.Quaternion q)
         {
-            this.x = x;
-            this.y = y;
-            this.z = z;
-            this.w = w;
+            this.q = q;
         }
 
-        public static Quaternion identity => new Quaternion(0, 0, 0, 1);
+        public static Quaternion identity => new Quaternion(N.Quaternion.Identity);
 
-        public static Quaternion AngleAxis(float angle, Vector3 axis)
-        {
-            float half = angle * Mathf.Deg2Rad / 2, s = MathF.Sin(half) / axis.length;
-            return new Quaternion(axis.x * s, axis.y * s, axis.z * s, MathF.Cos(half));
-        }
+        public static Quaternion AngleAxis(float angle, Vector3 axis) => new Quaternion(N.Quaternion.CreateFromAxisAngle(N.Vector3.Normalize(axis.n), angle * Mathf.Deg2Rad));
 
-        internal static Quaternion Euler(Vector3 e) => AngleAxis(e.y, Vector3.up) * AngleAxis(e.x, Vector3.right) * AngleAxis(e.z, Vector3.forward);
+        // Unity's order: z first, then x, then y.
+        internal static Quaternion Euler(Vector3 e) => new Quaternion(N.Quaternion.CreateFromYawPitchRoll(e.y * Mathf.Deg2Rad, e.x * Mathf.Deg2Rad, e.z * Mathf.Deg2Rad));
 
         public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
         {
-            var f = forward * (1 / forward.length);
-            var r = Vector3.Cross(upwards, f);
-            r = r.length < 1e-6f ? Vector3.right : r * (1 / r.length);
-            var u = Vector3.Cross(f, r);
-            float t = r.x + u.y + f.z, s;
-            if (t > 0)
-            {
-                s = MathF.Sqrt(t + 1) * 2;
-                return new Quaternion((u.z - f.y) / s, (f.x - r.z) / s, (r.y - u.x) / s, s / 4);
-            }
-            if (r.x > u.y && r.x > f.z)
-            {
-                s = MathF.Sqrt(1 + r.x - u.y - f.z) * 2;
-                return new Quaternion(s / 4, (u.x + r.y) / s, (f.x + r.z) / s, (u.z - f.y) / s);
-            }
-            if (u.y > f.z)
-            {
-                s = MathF.Sqrt(1 + u.y - r.x - f.z) * 2;
-                return new Quaternion((u.x + r.y) / s, s / 4, (f.y + u.z) / s, (f.x - r.z) / s);
-            }
-            s = MathF.Sqrt(1 + f.z - r.x - u.y) * 2;
-            return new Quaternion((f.x + r.z) / s, (f.y + u.z) / s, s / 4, (r.y - u.x) / s);
+            var f = N.Vector3.Normalize(forward.n);
+            var r = N.Vector3.Cross(upwards.n, f);
+            r = r.Length() < 1e-6f ? N.Vector3.UnitX : N.Vector3.Normalize(r);
+            var u = N.Vector3.Cross(f, r);
+            return new Quaternion(N.Quaternion.CreateFromRotationMatrix(new N.Matrix4x4(r.X, r.Y, r.Z, 0, u.X, u.Y, u.Z, 0, f.X, f.Y, f.Z, 0, 0, 0, 0, 1)));
         }
 
-        public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
-        {
-            t = Math.Clamp(t, 0, 1);
-            float dot = a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w, sign = dot < 0 ? -1 : 1, ka = 1 - t, kb = t;
-            dot *= sign;
-            if (dot < 0.9995f)
-            {
-                float angle = MathF.Acos(dot), sin = MathF.Sin(angle);
-                ka = MathF.Sin(ka * angle) / sin;
-                kb = MathF.Sin(t * angle) / sin;
-            }
-            kb *= sign;
-            return new Quaternion(ka * a.x + kb * b.x, ka * a.y + kb * b.y, ka * a.z + kb * b.z, ka * a.w + kb * b.w);
-        }
+        public static Quaternion Slerp(Quaternion a, Quaternion b, float t) => new Quaternion(N.Quaternion.Slerp(a.q, b.q, Math.Clamp(t, 0, 1)));
 
         public Vector3 eulerAngles => new Vector3(
-            Degrees(MathF.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1))),
-            Degrees(MathF.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y))),
-            Degrees(MathF.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z))));
+            Degrees(MathF.Asin(Math.Clamp(2 * (q.W * q.X - q.Y * q.Z), -1, 1))),
+            Degrees(MathF.Atan2(2 * (q.X * q.Z + q.W * q.Y), 1 - 2 * (q.X * q.X + q.Y * q.Y))),
+            Degrees(MathF.Atan2(2 * (q.X * q.Y + q.W * q.Z), 1 - 2 * (q.X * q.X + q.Z * q.Z))));
 
         static float Degrees(float radians) => (radians * Mathf.Rad2Deg % 360 + 360) % 360;
 
-        public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
-            a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
-            a.w * b.y - a.x * b.z + a.y * b.w + a.z * b.x,
-            a.w * b.z + a.x * b.y - a.y * b.x + a.z * b.w,
-            a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
-
         public static Vector3 operator *(Quaternion q, Vector3 v)
         {
-            var u = new Vector3(q.x, q.y, q.z);
-            var t = Vector3.Cross(u, v) * 2;
-            return v + t * q.w + Vector3.Cross(u, t);
+            var r = N.Vector3.Transform(v.n, q.q);
+            return new Vector3(r.X, r.Y, r.Z);
         }
     }
 
