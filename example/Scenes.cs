@@ -26,11 +26,14 @@ public static class Scenes
         var camera = new GameObject("Main Camera") { tag = "MainCamera" };
         camera.AddComponent<Camera>();
         camera.transform.position = new Vector3(0, 0, -10);
-        explosion = Prefab("Explosion", "Untagged");
-        explosion.AddComponent<ExplosionScript>();
-        pickup = Prefab("Pickup", "Pickup");
-        pickup.AddComponent<Pickup>();
-        pickup.AddComponent<Collider2D>();
+        if (levels.Contains(scene))
+        {
+            explosion = Prefab("Explosion", "Untagged");
+            explosion.AddComponent<ExplosionScript>();
+            pickup = Prefab("Pickup", "Pickup");
+            pickup.AddComponent<Pickup>();
+            pickup.AddComponent<Collider2D>();
+        }
         switch (scene)
         {
             case "Menu":
