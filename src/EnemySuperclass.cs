@@ -67,7 +67,7 @@ public class EnemySuperclass : MonoBehaviour
 
     public void Die()
     {
-        if(health < 0)
+        if(health <= 0)
         {
             GameManager.INSTANCE.giveEXP(exp);
             Instantiate(deathAnim, gameObject.transform.position, Quaternion.identity);

@@ -90,17 +90,19 @@ public class GameTests
     [Fact]
     public void SwordAndShieldHurtOnlyEnemies()
     {
-        Do("button Menu LoadScene Level1", "frames 1", "touch Shield Enemy", "touch Sword Enemy", "touch Sword Trap");
-        Assert.Equal(new[] { 0f, 2, 2, 2 }, Enemies.Select(e => e.health));
+        Do("button Menu LoadScene Level1", "frames 1");
+        Enemies[0].health = 3;
+        Do("touch Shield Enemy", "touch Sword Enemy", "touch Sword Trap");
+        Assert.Equal(new[] { 1f, 2, 2, 2 }, Enemies.Select(e => e.health));
     }
 
     [Fact]
-    public void EnemyBelowZeroGivesExpExplodesMayDropAndGoes()
+    public void EnemyAtOrBelowZeroGivesExpExplodesMayDropAndGoes()
     {
         Do("button Menu LoadScene Level1", "frames 1");
         Enemies[0].dropchance = 1;
         Enemies[1].dropchance = 0;
-        Do("touch Sword Enemy", "touch Sword Enemy", "touch Sword Enemy", "touch Sword Enemy");
+        Do("touch Shield Enemy", "touch Sword Enemy", "touch Sword Enemy", "touch Sword Enemy");
         Assert.Equal((2, 100), (Enemies.Length, Game.playerEXP));
         Assert.Single(GameObject.FindGameObjectsWithTag("Pickup"));
         Assert.Equal(2, Engine.Live().Count(g => g.name == "Explosion(Clone)"));
