@@ -9,7 +9,7 @@ public class BulletScript : MonoBehaviour
     void Start()
     {
         Rigidbody2D rb = (Rigidbody2D)GetComponent("Rigidbody2D");
-        rb.velocity = new Vector3(0, 0, speed);
+        rb.velocity = transform.up * speed;
     }
 
     // Update is called once per frame

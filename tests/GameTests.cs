@@ -137,6 +137,10 @@ public class GameTests
         Assert.Equal(2, Count("Enemy2: trigger Enemy2Attack"));
         Assert.Equal(2, Count("Miniboss: trigger Enemy1Attack"));
         Assert.Equal(2, Count("Enemy 4 is out of ammo!"));
+        var bullet = new GameObject("Bullet").AddComponent<Rigidbody2D>();
+        bullet.gameObject.AddComponent<BulletScript>().speed = 2;
+        Do("frames 1");
+        Assert.Equal(new Vector2(0, 2), bullet.velocity);
         Do("frames 600");
         Assert.Contains("Boss: trigger Enemy", log.ToString());
     }
