@@ -40,12 +40,18 @@ public static class Program
         switch (w.FirstOrDefault())
         {
             case "frames" when w.Length > 1:
-                Input.held.UnionWith(w.Skip(2).Select(Enum.Parse<KeyCode>));
-                for (int i = 0; i < int.Parse(w[1]); i++)
+                try
                 {
-                    Engine.Frame(0.1f);
+                    Input.held.UnionWith(w.Skip(2).Select(Enum.Parse<KeyCode>));
+                    for (int i = 0; i < int.Parse(w[1]); i++)
+                    {
+                        Engine.Frame(0.1f);
+                    }
                 }
-                Input.held.Clear();
+                finally
+                {
+                    Input.held.Clear();
+                }
                 return true;
             case "mouse" when w.Length == 3:
                 Input.mousePosition = new Vector3(float.Parse(w[1]), float.Parse(w[2]), 0);

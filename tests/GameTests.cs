@@ -77,6 +77,8 @@ public class GameTests
         Assert.Equal(new Vector2(1, 1), body.velocity);
         Do("frames 4 A S");
         Assert.Equal(new Vector2(-1, -1), body.velocity);
+        Assert.ThrowsAny<FormatException>(() => Program.Run("frames x W"));
+        Assert.Empty(Input.held);
     }
 
     [Fact]
