@@ -9,13 +9,11 @@ public class LevelManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        GameObject start = Instantiate(player, new Vector3(0, 0, 0), Quaternion.identity);
+        GameObject spawnedPlayer = Instantiate(player, new Vector3(0, 0, 0), Quaternion.identity);
         for (int i = 0; i < 4; i++)
         {
             GameObject enemie = Instantiate(enemieTypes[0], new Vector3(2+i, 2+i, 0), Quaternion.identity);
-            EnemyScript a = enemie.GetComponent<EnemyScript>();
-
-            a.player = start.transform;
+            enemie.GetComponent<EnemyScript>().player = spawnedPlayer.transform;
          }
     }
 
