@@ -8,7 +8,7 @@ public class BulletScript : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        Rigidbody2D rb = (Rigidbody2D)GetComponent("Rigidbody2D");
+        Rigidbody2D rb = GetComponent<Rigidbody2D>();
         rb.velocity = transform.up * speed;
     }
 

@@ -101,8 +101,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 
-        public Component GetComponent(string type) => gameObject.components.Find(c => c.GetType().Name == type);
-
         public T GetComponentInParent<T>() where T : Component
         {
             for (var t = transform; t is not null; t = t.parent)
